@@ -47,7 +47,7 @@ public class TriangleDemo : AllegGL
 
           // questo oggetto é un triangolo:
 
-          glBegin(GL_POLYGON); // creazione di un poligono in 3d.  9 = GL_POLYGON
+          glBegin(GL_POLYGON); // creazione di un poligono in 3d.
               glVertex3f( 0.0f, 1.0f, 0.0f);               // "alto" in coordinate globali
               glVertex3f(-1.0f,-1.0f, 0.0f);               // in basso a sinistra
               glVertex3f( 1.0f,-1.0f, 0.0f);               // in basso a destra
@@ -56,7 +56,7 @@ public class TriangleDemo : AllegGL
           glTranslatef(3.0f, 0.0f, 0.0f);           // posizione del secondo oggetto
 
           // un secondo triangolo più grande
-          glBegin(GL_POLYGON);    // 9 = GL_POLYGON
+          glBegin(GL_POLYGON);
               glVertex3f( 0.0f, 2.0f, 0.0f);               // alto
               glVertex3f(-2.0f,-2.0f, 0.0f);               // in basso a sinistra
               glVertex3f( 2.0f,-2.0f, 0.0f);               // in basso a destra
